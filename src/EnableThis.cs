@@ -1,0 +1,8 @@
+using UnityEngine;
+ 
+ public class EnableThis : MonoBehaviour {
+     
+     public void OnClickPlay() {
+        gameObject.SetActive(true);
+     }
+ }
