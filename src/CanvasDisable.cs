@@ -15,6 +15,7 @@ public class CanvasDisable : MonoBehaviour {
 
     public void PanelDisable ()
     {
+        VSelectPanel.SetActive(false);
     }
 
     public void Enable ()

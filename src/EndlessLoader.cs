@@ -1,6 +1,6 @@
 /*
- * Switches the game into endless mode from a button. It sets the isEndless flags on ReloadLevelPT1
- * and Drive, shows the fog background with FogBGUpdate enabled, turns on scene fog, increments
+ * Switches the game into endless mode from a button. It sets the isEndless flags on ReloadLevelPT1,
+ * Drive and SpawnVehicles, shows the fog background with FogBGUpdate enabled, turns on scene fog, increments
  * GenerateInfinite.currentInt, activates the landscape generator and hides vehicle select. The
  * static MoveVehicle places the player found in Start at (0, 40, 0), upright.
  */
@@ -27,6 +27,7 @@ public class EndlessLoader : MonoBehaviour {
 		//LOAD EMPTY
 		ReloadLevelPT1.isEndless = true;
 		Drive.isEndless = true;
+		SpawnVehicles.isEndless = true;
 
 		//MAKE FOG
 		FogBG.SetActive (true);
