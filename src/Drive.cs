@@ -140,13 +140,13 @@ public class Drive : MonoBehaviour {
 				
 				//GET TEXT
 				speedMText.text = "Speed x" + speedM;
-				torqueText.text = "(" + maxTorque + ")";
 
 
 
 				//ADD Torque
 				
 				maxTorque = pubSliderNum * 265 + 5 * speedM;
+				torqueText.text = "(" + maxTorque + ")";
 				
 				if (BoxAmount.money <= 0){
 					BoxAmount.money = 0;
@@ -368,9 +368,9 @@ public class Drive : MonoBehaviour {
 		//INITIALIZE STUFF
 		
 		speedMText.text = "Speed x" + speedM;
-		torqueText.text = "(" + maxTorque + ")";
 		// With pubSliderNum still at its default of 1, speed level 4 gives 265 + 20 = 285.
 		maxTorque = pubSliderNum * 265 + 5 * speedM;
+		torqueText.text = "(" + maxTorque + ")";
 		
 		for (int i = 0; i < 4; i++) {
 			wheelColliders[i].suspensionDistance = wheelColliders[i].suspensionDistance + ( susp * 0.028f );
