@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +33,43 @@ public abstract class GameTest : IDisposable
         Application.persistentDataPath = dataPath;
         scene = Scene.Load();
         Host.Frame();
+    }
+
+    // The same scene loaded anew, as on the game's next start: statics and save file stay.
+    protected void Restart()
+    {
+        Host.Reset();
+        scene = Scene.Load();
+        Host.Frame();
+    }
+
+    protected GameObject Truck { get { return GameObject.FindWithTag("PlayerVehicle"); } }
+    protected string Label(string name) { return scene.Get<Text>(name).text; }
+    protected bool Active(string name) { return scene[name].activeInHierarchy; }
+    protected string Saved { get { return File.ReadAllText(SavePath); } }
+
+    protected void Press(params string[] buttons)
+    {
+        foreach (string button in buttons) scene.Press(button);
+    }
+
+    // What physics reports: the truck meets the first trigger with that tag.
+    protected void Touch(string message, string tag)
+    {
+        Truck.SendMessage(message, GameObject.FindWithTag(tag).GetComponent<Collider>());
+    }
+
+    // Play, level n, the Semi: the truck stands free with Bags on its bed.
+    protected void StartLevel(int n)
+    {
+        Press("PlayButton", "Button" + n, "SemiButton");
+        Host.Frame();
+    }
+
+    protected void LoadBoxes(int count)
+    {
+        GameObject[] boxes = GameObject.FindGameObjectsWithTag("SingleBagTag");
+        for (int i = 0; i < count; i++) boxes[i].SendMessage("OnTriggerEnter", scene.Get<Collider>("TruckBed"));
     }
 
     public void Dispose()
