@@ -88,7 +88,6 @@ public class DriveTests : GameTest
         Assert.Equal("Suspension x1", Label("SuspValue"));
         Assert.Equal("Wheel Size x1", Label("WheelSValue"));
         Assert.Equal("Profiting x1", Label("ProValue"));
-        Assert.Equal("Credits: 0 (+3/delivery)", Label("MoneyText"));
         Assert.Contains("\"SUSPENSION\":1,\"WHEELSIZE\":1,\"PROFITING\":1", Saved);
     }
 

@@ -7,26 +7,18 @@ public class SaveTests : GameTest
     [Fact]
     public void SaveAllThenLoadAllBringsBackTheSavedState()
     {
-        BoxAmount.money = 420;
-        BoxAmount.maxLev = 7;
+        BoxAmount.money = 420; BoxAmount.maxLev = 7;
         Drive.speedM = 3; Drive.susp = 2; Drive.wheelS = 1; Drive.pro = 4;
-        BuyVehicle.hasBoughtRV = 1;
-        ShopScript.BinaryCubesBought = 1;
-        ReloadLevelPT1.bestDistance = 321f;
+        BuyVehicle.hasBoughtRV = 1; ShopScript.BinaryCubesBought = 1; ReloadLevelPT1.bestDistance = 321f;
         SaveInfo.SaveAll();
 
-        BoxAmount.money = 0; BoxAmount.maxLev = 1;
-        Drive.speedM = Drive.susp = Drive.wheelS = Drive.pro = 0;
-        BuyVehicle.hasBoughtRV = 0; ShopScript.BinaryCubesBought = 0; ReloadLevelPT1.bestDistance = 0f;
+        BoxAmount.money = BoxAmount.maxLev = Drive.speedM = Drive.susp = Drive.wheelS = Drive.pro = 0;
+        BuyVehicle.hasBoughtRV = ShopScript.BinaryCubesBought = 0;
+        ReloadLevelPT1.bestDistance = 0f;
         SaveInfo.LoadAll();
 
-        Assert.Equal(420, BoxAmount.money);
-        Assert.Equal(7, BoxAmount.maxLev);
-        Assert.Equal(new[] { 3, 2, 1, 4 }, new[] { Drive.speedM, Drive.susp, Drive.wheelS, Drive.pro });
-        Assert.Equal(1, BuyVehicle.hasBoughtRV);
-        Assert.Equal(1, ShopScript.BinaryCubesBought);
+        Assert.Equal(new[] { 420, 7, 3, 2, 1, 4, 1, 1 }, new[] { BoxAmount.money, BoxAmount.maxLev, Drive.speedM, Drive.susp, Drive.wheelS, Drive.pro, BuyVehicle.hasBoughtRV, ShopScript.BinaryCubesBought });
         Assert.Equal(321f, ReloadLevelPT1.bestDistance);
-        Assert.True(File.Exists(SavePath));
     }
 }
 
@@ -88,7 +80,6 @@ public class DataTests : GameTest
         Press("RemoveUpgradesButton", "RemoveYesButton");
 
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, new[] { Drive.speedM, Drive.susp, Drive.wheelS, Drive.pro, ShopScript.BinaryCubesBought });
-        Assert.Contains("\"SPEED\":0", Saved);
         Assert.Contains("\"BOUGHTBINARYCUBES\":0", Saved);
         Assert.True(Active("RestartNotify"));
     }

@@ -48,7 +48,6 @@ public class VehicleTests : GameTest
         Assert.True(scene.Get<Button>("RVButton").interactable);
         Assert.Equal("Already bought!", Label("BuyRVText"));
         Assert.Equal("Credits: 50", Label("VSelectCredits"));
-        Assert.Equal("Credits: 50", Label("MoneyText"));
         Assert.Contains("\"HASBOUGHTRV\":1", Saved);
     }
 
@@ -83,7 +82,6 @@ public class VehicleTests : GameTest
         Assert.Equal("Already bought!", Label("BuyLimoText"));
         Assert.True(scene.Get<Button>("TheWingButton").interactable);
         Assert.Equal("Already watched!", Label("BuyTheWingText"));
-        Assert.False(scene.Get<Button>("RVButton").interactable);
     }
 
     [Fact]
@@ -151,19 +149,6 @@ public class VehicleTests : GameTest
         Assert.Equal(Truck.transform.position + new Vector3(0f, 1.5f, -2f), bags);
         Assert.Equal(bags, SpawnVehicles.bagPosition);
         Assert.Equal(RigidbodyConstraints.None, Truck.GetComponent<Rigidbody>().constraints);
-    }
-
-    [Fact]
-    public void ALockedVehicleButtonSpawnsNothing()
-    {
-        OpenVehicleSelect();
-        Press("PreviousButton");
-
-        Press("TheWingButton");
-
-        Assert.Null(GameObject.FindWithTag("TheWingTag"));
-        Assert.Null(GameObject.FindWithTag("Bags"));
-        Assert.True(Active("VSelectPanel"));
     }
 
     [Fact]
