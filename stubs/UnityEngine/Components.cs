@@ -19,11 +19,10 @@ namespace UnityEngine
         public Vector3 angularVelocity;
         public Vector3 centerOfMass;
         public bool useGravity = true;
-        public float mass = 1f;
         public RigidbodyConstraints constraints;
 
-        // A force over one fixed step changes the velocity.
-        public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
+        // A force over one fixed step changes the velocity of a unit mass.
+        public void AddForce(Vector3 force) { velocity = velocity + force * 0.02f; }
     }
 
     public class Collider : Component { }
