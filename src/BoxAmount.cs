@@ -78,14 +78,14 @@ public class BoxAmount : MonoBehaviour {
 
         lvlMoved = true;
         sizeSlider.value = 1;
-        vehicle.transform.rotation = new Quaternion (0f, 0f, 0f, 0f);
+        vehicle.transform.rotation = Quaternion.identity;
         vehicle.transform.localScale = new Vector3 (1f, 1f, 1f);
         vehicle.transform.position = new Vector3 (12.5f, 0, -11);
 
         vehicle.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
 
         Object.Instantiate (Resources.Load ("Bags"), SpawnVehicles.bagPosition, Quaternion.Euler (0f, 0f, 0f));
-        bags.transform.rotation = new Quaternion (0, 0, 0, 0);
+        bags.transform.rotation = Quaternion.identity;
         Object.Instantiate (Resources.Load ("Level" + LevelToLoad), new Vector3 (0f, 0f, 0f), Quaternion.identity);
 
         if (Drive.pro == 0) {

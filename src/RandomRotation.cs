@@ -4,7 +4,7 @@ public class RandomRotation : MonoBehaviour {
 
     void Start ()
     {
-        transform.localRotation = new Quaternion (Random.Range (0, 360), Random.Range (0, 360), Random.Range (0, 360), Random.Range (0, 360));
+        transform.localRotation = Quaternion.Euler (Random.Range (0, 360), Random.Range (0, 360), Random.Range (0, 360));
     }
 
 }

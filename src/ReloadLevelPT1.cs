@@ -79,7 +79,7 @@ public class ReloadLevelPT1 : MonoBehaviour
         play.transform.localScale = new Vector3(1, 1, 1);
         play.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 0f);
         play.GetComponent<Rigidbody>().angularVelocity = new Vector3(0f, 0f, 0f);
-        play.transform.rotation = new Quaternion(0f, 0f, 0, 0);
+        play.transform.rotation = Quaternion.identity;
 		if (isEndless){
 			lastBestDistance = GameObject.FindWithTag("PlayerVehicle").transform.position.z;
 			if (lastBestDistance > bestDistance){

@@ -34,6 +34,7 @@ public class EndlessTests : GameTest
         Vector3[] here = Vertices(0f), ahead = Vertices(10f);
         Assert.NotEqual(here[0].y, here[120].y);
         for (int i = 0; i < 11; i++) Assert.Equal(here[110 + i].y, ahead[i].y);
+        Assert.Equal(1f, GameObject.Find("Tree(Clone)").transform.forward.y, 3);
 
         Truck.transform.position = new Vector3(0f, 40f, 100f);
         Host.Frame();
