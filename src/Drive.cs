@@ -328,10 +328,10 @@ public class Drive : MonoBehaviour {
 		wheelColliders[0] = l_wheelCollider.GetComponent<WheelCollider>();
 		var r_wheelCollider = GameObject.FindGameObjectWithTag("WheelCFR");
 		wheelColliders[1] = r_wheelCollider.GetComponent<WheelCollider>();
-		var l_wheelColliderRear = GameObject.FindGameObjectWithTag("WheelCRR");
-		wheelColliders[2] = l_wheelColliderRear.GetComponent<WheelCollider>();
-		var r_wheelColliderRear = GameObject.FindGameObjectWithTag("WheelCRL");
-		wheelColliders[3] = r_wheelColliderRear.GetComponent<WheelCollider>();
+		var r_wheelColliderRear = GameObject.FindGameObjectWithTag("WheelCRR");
+		wheelColliders[2] = r_wheelColliderRear.GetComponent<WheelCollider>();
+		var l_wheelColliderRear = GameObject.FindGameObjectWithTag("WheelCRL");
+		wheelColliders[3] = l_wheelColliderRear.GetComponent<WheelCollider>();
 
 		wheelMesh[0] = GameObject.FindGameObjectWithTag("WheelMFL").transform;
 		wheelMesh[1] = GameObject.FindGameObjectWithTag("WheelMFR").transform;
