@@ -350,7 +350,6 @@ public class Drive : MonoBehaviour {
 
 		//GAMECANVAS GAMEOBJECT STUFF
 		gameCanvas = GameObject.FindGameObjectWithTag("GameCanvasTag");
-		Canvas gameCanvasCanvas = gameCanvas.GetComponent<Canvas>();
 
 
 

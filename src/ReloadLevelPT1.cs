@@ -65,14 +65,12 @@ public class ReloadLevelPT1 : MonoBehaviour
         lossCanvas = GameObject.FindGameObjectWithTag("LoserCanvasTag").GetComponent<Canvas>();
         titleCanvas = GameObject.FindGameObjectWithTag("TitleCanvasTag").GetComponent<Canvas>();
         BoxCount = GameObject.FindGameObjectWithTag("BoxCount");
-        BoxAmount boxamounttag = BoxCount.GetComponent<BoxAmount>();
         LevelToLoad = BoxAmount.LevelToLoad;
         lossCanvas.enabled = false;
         gameCanvas.enabled = true;
 		ExplosionParticle1.Stop();
 		ExplosionParticle2.Stop();
         GameObject play = GameObject.FindGameObjectWithTag("PlayerVehicle");
-		GameObject thebags = GameObject.FindWithTag("Bags");
         sizeSlider.value = 1;
         ShopEnterButton.SetActive(false);
         ShopPanel.SetActive(false);
@@ -157,7 +155,6 @@ public class ReloadLevelPT1 : MonoBehaviour
         titleCanvas = GameObject.FindGameObjectWithTag("TitleCanvasTag").GetComponent<Canvas>();
 
         BoxCount = GameObject.FindGameObjectWithTag("BoxCount");
-        BoxAmount boxamounttag = BoxCount.GetComponent<BoxAmount>();
         LevelToLoad = BoxAmount.LevelToLoad;
         GameObject[] gos;
         //Forcibly destroys levels (requires that levels maintain tag "Level" in the loaded instance...)
@@ -172,7 +169,6 @@ public class ReloadLevelPT1 : MonoBehaviour
         gameCanvas.enabled = true;
         lossCanvas.enabled = false;
         titleCanvas.enabled = true;
-        boxamounttag = BoxCount.GetComponent<BoxAmount>();
         LandscapeGen.SetActive(false);
         ReloadLevelPT1.terrainTiles = GameObject.FindGameObjectsWithTag("TerrainTile");
         //Destroy terrain tiles with this loop
