@@ -45,9 +45,8 @@ public class GenerateTerrain : MonoBehaviour {
 
 			if (vertices[i].y > 40 && canCreate){
 				Vector3 position = new Vector3(0, vertices[i].y + 10, vertices[i].z + transform.position.z);
-				GameObject test;
-				test = (GameObject)Instantiate(tree, position, Quaternion.Euler (-90f, 0f, 0f));
-				test.transform.parent = transform;
+				GameObject newTree = (GameObject)Instantiate(tree, position, Quaternion.Euler (-90f, 0f, 0f));
+				newTree.transform.parent = transform;
 				canCreate = false;
 			}
 
