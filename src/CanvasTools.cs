@@ -11,8 +11,7 @@ public class CanvasTools : MonoBehaviour {
 
     public void OnClickBack ()
     {
-        GameObject go = gameObject;
-        Canvas canvas = go.GetComponent<Canvas> ();
+        Canvas canvas = GetComponent<Canvas> ();
 
         canvas.enabled = false;
 

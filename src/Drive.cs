@@ -407,8 +407,8 @@ public class Drive : MonoBehaviour {
 				audio.Play ();
 			}
 		}else if (!collision.other.CompareTag("SingleBagTag") && collision.relativeVelocity.magnitude >= 25){
-			Explosion1GO.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-			Explosion2GO.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
+			Explosion1GO.transform.position = transform.position;
+			Explosion2GO.transform.position = transform.position;
 			Explosion1Particle.Play();
 			Explosion2Particle.Play();
 
